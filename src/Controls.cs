@@ -79,11 +79,13 @@ public class Controls : MonoBehaviour {
 			{
 				inputAxisH = "p2horizontal"; 							// Keyboard controls for the cat.
 				inputAxisV = "p2vertical";
+				attack = "p2Attack";
 			} 
 			else 
 			{
 				inputAxisH = "p2xboxhorizontal"; 						// Xbox controls for the cat.
 				inputAxisV = "p2xboxvertical";
+				attack = "p2Attack";
 			}
 		}
 
