@@ -85,7 +85,8 @@ public static class Scenes {
 
 		TutorialMenu tutorial = new GameObject("Tutorial").AddComponent<TutorialMenu>();
 		tutorial.tutorialTexture = new Texture2D { name = "tutorial" };
-		tutorial.skin = new GUISkin { customStyles = new[] { new GUIStyle { name = "tutorial", fixedWidth = 160f, fixedHeight = 60f } } };
+		tutorial.tutorialButtonRect = new Rect(0f, 0f, 160f, 60f);				// Centred: (400, 270).
+		tutorial.skin = new GUISkin { customStyles = new[] { new GUIStyle { name = "tutorial" } } };
 	}
 
 	static GameObject Player(string name, Controls.PlayerType type, Vector3 position)
@@ -96,6 +97,7 @@ public static class Scenes {
 		player.AddComponent<SphereCollider>();
 
 		GameObject model = new GameObject(name + " model");
+		model.AddComponent<MeshFilter>();
 		model.transform.parent = player.transform;
 		Controls controls = player.AddComponent<Controls>();
 		controls.playerType = type;

@@ -26,7 +26,7 @@ public class Controls : MonoBehaviour {
 	public enum PlayerType { Cat, Mouse }
 
 	public float speed = 40f; 										// Player speed.
-	public float rotationSpeed = 0.01f;								// Rotation speed for model.
+	public float rotationSpeed = 5f;								// Rotation speed for model.
 	public float animationScale = 20f; 								// Animation scale divides the velocity magnitude by this amount, this is a magic number, that seems to work.
 	public float runIdleThreshold = 0.5f;							// Whether player should use idle or run animation.
 	private float ignoreRotationIfInputAxesAreBelow = 0.2f;			// Ignore rotation if any axis input is less than this amount. This is to stop the little jolt when no keys are pressed.
@@ -46,7 +46,7 @@ public class Controls : MonoBehaviour {
 		if (!model) 													// If there's no model set...
 		{ 																// Debug warning.
 			Debug.LogWarning("No model is not set in the editor. Using the first child with a mesh.");
-			model = gameObject.GetComponentInChildren(typeof(Mesh)).gameObject; // Use that mesh.
+			model = gameObject.GetComponentInChildren(typeof(MeshFilter)).gameObject; // Use that mesh.
 		}
 		
 		if (!modelAnimation) 											// If no animation is set...
@@ -108,7 +108,7 @@ public class Controls : MonoBehaviour {
 		// direction while drifting.
 		if (Mathf.Abs(h) > ignoreRotationIfInputAxesAreBelow || Mathf.Abs(v) > ignoreRotationIfInputAxesAreBelow) // Should we ignore rotation, because there's no strong enough changes in input axes?
 		// Rotate model.
-		model.transform.rotation = Quaternion.LookRotation(Vector3.Lerp(model.transform.forward, rigidbody.velocity, Time.time * rotationSpeed));
+		model.transform.rotation = Quaternion.LookRotation(Vector3.Lerp(model.transform.forward, rigidbody.velocity, Time.deltaTime * rotationSpeed));
 
 		Debug.DrawRay(transform.position, model.transform.forward * rigidbody.velocity.sqrMagnitude, Color.magenta); // Debug dir, for rotation amount.
 		Debug.DrawRay(transform.position, rigidbody.velocity, Color.green); 			// Debug velocity dir.

@@ -30,6 +30,7 @@ public class Goal : MonoBehaviour {
 		if(other.gameObject == mouse && timer.timeLeft > 0f) 		// If the player is the mouse and the timer has time left...
 		{
 			score.AddToScore(1);									// ...score is added.
+			timer.gamewon = true;									// The cheese is picked up, so the timer stops.
 		}
 	}
 }

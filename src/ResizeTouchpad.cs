@@ -26,7 +26,7 @@ public class ResizeTouchpad : MonoBehaviour
 
 		// Recomputed on every GUI call so the pad follows screen size changes.
 		touchpadRect = CalculateRect ();													// Recalculate rect.
-		guiTexture.pixelInset = touchpadRect;												// Resize to rect.
+		touchpadTexture.pixelInset = touchpadRect;												// Resize to rect.
 	}
 
 	private Rect CalculateRect()

@@ -5,7 +5,7 @@ public class Timer : MonoBehaviour {
 	public float timeLeft = 5f;												// Time left to pick up cheese.
 	public float gameOverPause = 2f;										// Pause time before going back to menu.
 
-	private bool gamewon = false;											// Game won boolean, this is to avoid game over after win.
+	public bool gamewon = false;											// Game won boolean, this is to avoid game over after win.
 	private bool gameover = false;											// Disables the gameover parts.
 
 	private GameController gameController;									// Game controller to start a coroutine.

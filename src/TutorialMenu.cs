@@ -7,7 +7,7 @@ public class TutorialMenu : MonoBehaviour {
 	public Texture2D tutorialTexture;						// Texture.
 	public GUISkin skin;
 
-	private Rect tutorialButtonRect;						// Button rect.
+	public Rect tutorialButtonRect;						// Button rect.
 
 	void Start () 
 	{

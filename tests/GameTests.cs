@@ -92,13 +92,22 @@ public class GameTests {
 	}
 
 	[Fact]
-	public void AHeldAxisMovesItsPlayerAndPlaysRun()
+	public void AHeldAxisMovesItsPlayerTurnsItsModelAndPlaysRun()
 	{
-		Enter(1);
+		Wait(100f);															// Turning is as smooth after a while of play.
+		Click("grid Level 1");
+		Find<Controls>("playerCat").model = null;							// Left unset: the child with a mesh is taken.
+		Engine.Frame();
+		Assert.Equal("playerCat model", Find<Controls>("playerCat").model.name);
 		Engine.axes["p2vertical"] = 1f;
 		Wait(0.5f);
 		Assert.True(GameObject.Find("playerCat").transform.position.z > -9f);
 		Assert.Equal("run", Find<Animation>("playerCat model").playing);
+		Engine.axes["p2horizontal"] = 1f;
+		Engine.Frame();
+		Vector3 velocity = Find<Rigidbody>("playerCat").velocity.normalized;
+		Assert.InRange(GameObject.Find("playerCat model").transform.forward.x, 0.01f, velocity.x - 0.01f);
+		Engine.axes["p2horizontal"] = 0f;
 		Engine.axes["p2vertical"] = 0f;
 		Wait(2f);
 		Assert.Equal("idle", Find<Animation>("playerCat model").playing);
@@ -187,8 +196,13 @@ public class GameTests {
 	}
 
 	[Fact]
-	public void EscapeOpensTheTutorialAndPausesItsMenuButtonLoadsTheMenu()
+	public void TheTutorialOpensAndPausesItsMenuButtonLoadsTheMenu()
 	{
+		Click("button  ");
+		Engine.Frame();
+		Assert.True(Drawn("tutorial"));
+		Click("button MENU");
+		Assert.Equal(0, Application.loadedLevel);
 		Enter(1);
 		Assert.Single(UnityEngine.Object.FindObjectsOfType(typeof(Score)));
 		Assert.Single(UnityEngine.Object.FindObjectsOfType(typeof(TutorialMenu)));

@@ -90,7 +90,7 @@ namespace UnityEngine {
 					line += ", pixel inset " + o.GetComponent<GUITexture>().pixelInset;
 				Animation animation = o.animation;
 				if (animation && animation.playing != null)
-					line += ", plays " + animation.playing + " at speed " + animation[animation.playing].speed.ToString("0.00");
+					line += ", facing " + o.transform.forward + ", plays " + animation.playing + " at speed " + animation[animation.playing].speed.ToString("0.00");
 				Console.WriteLine(line);
 			}
 		}

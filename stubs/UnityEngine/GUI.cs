@@ -18,10 +18,8 @@ namespace UnityEngine {
 		}
 	}
 
-	//	A non-zero fixed width or height gives the control that size.
 	public class GUIStyle {
 		public string name;
-		public float fixedWidth, fixedHeight;
 	}
 
 	public class GUISkin : Object {
@@ -65,10 +63,6 @@ namespace UnityEngine {
 
 		public static bool Button(Rect position, string text, GUIStyle style)
 		{
-			if (style != null && style.fixedWidth != 0f)
-				position.width = style.fixedWidth;
-			if (style != null && style.fixedHeight != 0f)
-				position.height = style.fixedHeight;
 			return Button(position, text);
 		}
 

@@ -69,7 +69,7 @@ namespace UnityEngine {
 
 	public class Texture2D : Texture { }
 
-	public class Mesh : Object { }
+	public class MeshFilter : Component { }
 
 	public class Material : Object {
 
