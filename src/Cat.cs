@@ -51,8 +51,7 @@ public class Cat : MonoBehaviour {
 
 				}
 			
-				GameObject otherGameObject = other.gameObject;
-				Destroy (otherGameObject);
+				Destroy (other.gameObject);
 
 				// Random.Range with ints excludes the upper bound. scoreClips must hold at least
 				// one clip or indexing fails.
